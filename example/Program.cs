@@ -45,7 +45,7 @@ static class Program
             }
             else
             {
-                Console.WriteLine($"unknown command: {line} (try click NAME or step N [KEY ...])");
+                Console.WriteLine($"unknown command: {line}");
             }
             Print();
         }

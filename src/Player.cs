@@ -43,6 +43,7 @@ public class Player : MonoBehaviour
         // Lives and Score are looked up once, so they must exist when the player starts.
         lifeSystem = FindObjectOfType<Lives>();
         scoreSystem = FindObjectOfType<Score>();
+        SceneManager.sceneLoaded += OnSceneLoaded;
     }
 
     private void Update()
@@ -194,7 +195,7 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// This handler only runs if it is subscribed to SceneManager.sceneLoaded.
+    /// Subscribed to SceneManager.sceneLoaded in Start.
     /// </summary>
     private void OnSceneLoaded(Scene scene, LoadSceneMode mode)
     {

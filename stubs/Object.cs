@@ -37,10 +37,6 @@ namespace UnityEngine
         // Copies a prefab into the scene; fields that point at the original or its components point at the copy's.
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
         {
-            if (!original)
-            {
-                throw new ArgumentException("The Object you want to instantiate is null.");
-            }
             GameObject copy = new GameObject(original.name + "(Clone)") { tag = original.tag, layer = original.layer };
             Dictionary<object, object> map = new Dictionary<object, object> { [original] = copy, [original.transform] = copy.transform };
             foreach (Component c in original.components.Skip(1))

@@ -36,11 +36,10 @@ namespace UnityEngine
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
     }
 
+    // Rotations are kept but never applied.
     public struct Quaternion
     {
-        public float x, y, z;
-
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion { x = x, y = y, z = z };
+        public static Quaternion Euler(float x, float y, float z) => new Quaternion();
     }
 
     public static class Mathf

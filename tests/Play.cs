@@ -29,8 +29,4 @@ static class Play
     public static float Time(string screen) => float.Parse(Regex.Match(screen, @"(?m)^.* at ([\d.]+)s$").Groups[1].Value);
 
     public static string Line(string screen, string name) => Regex.Match(screen, $@"(?m)^  {Regex.Escape(name)} (.*)$").Groups[1].Value;
-
-    public static float X(string screen, string name) => float.Parse(Regex.Match(Line(screen, name), @"\((-?[\d.]+),").Groups[1].Value);
-
-    public static float Y(string screen, string name) => float.Parse(Regex.Match(Line(screen, name), @", (-?[\d.]+)\)").Groups[1].Value);
 }
