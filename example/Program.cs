@@ -78,31 +78,25 @@ static class Program
                 Button<Start>();
                 Button<HowtoPlay>();
                 Button<Credits1>();
-                break;
-            case "How to Play":
-                Button<HowtoPlay2>();
-                Button<Back>();
-                break;
-            case "Credits 1":
-                Button<Credits2>();
-                Button<Back>();
-                break;
-            case "Credits 2":
-                Button<Credits3>();
-                Button<Back>();
-                break;
-            case "Game Over":
-                Button<Back>();
-                new GameObject("GameOver").AddComponent<GameOver>();
-                break;
+                return;
             case "Level 1":
             case "Level 2":
                 Level();
+                return;
+            case "How to Play":
+                Button<HowtoPlay2>();
                 break;
-            default:
-                Button<Back>();
+            case "Credits 1":
+                Button<Credits2>();
+                break;
+            case "Credits 2":
+                Button<Credits3>();
+                break;
+            case "Game Over":
+                new GameObject("GameOver").AddComponent<GameOver>();
                 break;
         }
+        Button<Back>();
     }
 
     static void Button<T>() where T : MonoBehaviour, new()

@@ -15,25 +15,17 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.frame++;
-            Each(b => !b.awoken, b =>
-            {
-                b.awoken = true;
-                b.Call("Awake");
-            });
-            Each(b => !b.started, b =>
-            {
-                b.started = true;
-                b.Call("Start");
-            });
-            Each(b => b.started, b => b.Call("FixedUpdate"));
+            Each("Awake", 0, 1);
+            Each("Start", 1, 2);
+            Each("FixedUpdate", 2, 2);
             foreach (Rigidbody2D body in Parts<Rigidbody2D>())
             {
                 body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             }
             Touch();
-            Each(b => true, b =>
+            foreach (MonoBehaviour b in Behaviours())
             {
-                for (int i = 0; i < b.invokes.Count; i++)
+                for (int i = 0; i < b.invokes.Count && b.gameObject; i++)
                 {
                     (string method, float due, float repeat) = b.invokes[i];
                     if (Time.time >= due - 0.001f)
@@ -42,22 +34,22 @@ namespace UnityEngine
                         b.Call(method);
                     }
                 }
-            });
+            }
             foreach (GameObject due in GameObject.scene.Where(g => g.dueDestroy <= Time.time + 0.001f).ToList())
             {
                 Object.Destroy(due);
             }
-            Each(b => b.started, b => b.Call("Update"));
-            Each(b => true, b =>
+            Each("Update", 2, 2);
+            foreach (MonoBehaviour b in Behaviours())
             {
                 foreach ((IEnumerator routine, int frame) in b.routines.ToList())
                 {
-                    if (frame < Time.frame && !routine.MoveNext())
+                    if (b.gameObject && frame < Time.frame && !routine.MoveNext())
                     {
                         b.routines.Remove((routine, frame));
                     }
                 }
-            });
+            }
             SceneManager.Load();
             Input.last = new HashSet<KeyCode>(Input.held);
         }
@@ -65,26 +57,14 @@ namespace UnityEngine
         // Each pair of colliders that overlaps now and did not last frame gets a trigger or collision message on both sides.
         static void Touch()
         {
-            List<Collider2D> colliders = Parts<Collider2D>();
-            HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
-            List<(Collider2D, Collider2D)> entered = new List<(Collider2D, Collider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
-            {
-                for (int j = i + 1; j < colliders.Count; j++)
-                {
-                    (Collider2D, Collider2D) pair = (colliders[i], colliders[j]);
-                    if (colliders[i].Overlaps(colliders[j]) && now.Add(pair) && !touching.Contains(pair))
-                    {
-                        entered.Add(pair);
-                    }
-                }
-            }
-            touching = now;
-            foreach ((Collider2D a, Collider2D b) in entered)
+            List<Collider2D> all = Parts<Collider2D>();
+            HashSet<(Collider2D, Collider2D)> now = all.SelectMany((a, i) => all.Skip(i + 1).Where(a.Overlaps).Select(b => (a, b))).ToHashSet();
+            foreach ((Collider2D a, Collider2D b) in now.Except(touching).ToList())
             {
                 Enter(a, b);
                 Enter(b, a);
             }
+            touching = now;
         }
 
         static void Enter(Collider2D self, Collider2D other)
@@ -105,13 +85,17 @@ namespace UnityEngine
 
         static List<T> Parts<T>() where T : Component => GameObject.scene.Select(g => g.GetComponent<T>()).Where(c => c != null).ToList();
 
-        static void Each(Func<MonoBehaviour, bool> which, Action<MonoBehaviour> act)
+        static List<MonoBehaviour> Behaviours() => GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+
+        // Sends the message to the behaviours at that stage (0 new, 1 awoken, 2 started), moving them on.
+        static void Each(string message, int stage, int next)
         {
-            foreach (MonoBehaviour behaviour in GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
+            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.stage == stage))
             {
-                if (behaviour.gameObject && which(behaviour))
+                if (behaviour.gameObject)
                 {
-                    act(behaviour);
+                    behaviour.stage = next;
+                    behaviour.Call(message);
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace UnityEngine
             }
             foreach (KeyValuePair<object, object> pair in map.Where(p => p.Key is Component).ToList())
             {
-                for (Type type = pair.Key.GetType(); type != typeof(Component); type = type.BaseType)
+                for (Type type = pair.Key.GetType(); type != typeof(MonoBehaviour) && type != typeof(Component); type = type.BaseType)
                 {
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
@@ -122,7 +122,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        internal bool awoken, started;
+        internal int stage;
         internal readonly List<(IEnumerator routine, int frame)> routines = new List<(IEnumerator, int)>();
         internal readonly List<(string method, float due, float repeat)> invokes = new List<(string, float, float)>();
 

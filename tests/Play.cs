@@ -24,9 +24,11 @@ static class Play
         return Regex.Matches(output, @"(?m)(^(?!  ).*\n)*?^.* at [\d.]+s\n(^  .*\n)*").Select(m => m.Value).ToArray();
     }
 
-    public static string Scene(string screen) => Regex.Match(screen, @"(?m)^(.*) at ([\d.]+)s$").Groups[1].Value;
+    static GroupCollection Header(string screen) => Regex.Match(screen, @"(?m)^(.*) at ([\d.]+)s$").Groups;
 
-    public static float Time(string screen) => float.Parse(Regex.Match(screen, @"(?m)^.* at ([\d.]+)s$").Groups[1].Value);
+    public static string Scene(string screen) => Header(screen)[1].Value;
+
+    public static float Time(string screen) => float.Parse(Header(screen)[2].Value);
 
     public static string Line(string screen, string name) => Regex.Match(screen, $@"(?m)^  {Regex.Escape(name)} (.*)$").Groups[1].Value;
 }
