@@ -39,7 +39,7 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) =>
-            GameObject.scene.Select(g => g.GetComponent<Collider2D>()).FirstOrDefault(c => c != null && (layerMask & 1 << c.gameObject.layer) != 0 && c.Distance(point) <= radius);
+            GameObject.All<Collider2D>().FirstOrDefault(c => (layerMask & 1 << c.gameObject.layer) != 0 && c.Distance(point) <= radius);
     }
 
     public class SpriteRenderer : Component

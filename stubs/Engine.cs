@@ -18,12 +18,12 @@ namespace UnityEngine
             Each("Awake", 0, 1);
             Each("Start", 1, 2);
             Each("FixedUpdate", 2, 2);
-            foreach (Rigidbody2D body in Parts<Rigidbody2D>())
+            foreach (Rigidbody2D body in GameObject.All<Rigidbody2D>())
             {
                 body.transform.position += (Vector3)body.velocity * Time.deltaTime;
             }
             Touch();
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in GameObject.All<MonoBehaviour>())
             {
                 for (int i = 0; i < b.invokes.Count && b.gameObject; i++)
                 {
@@ -40,7 +40,7 @@ namespace UnityEngine
                 Object.Destroy(due);
             }
             Each("Update", 2, 2);
-            foreach (MonoBehaviour b in Behaviours())
+            foreach (MonoBehaviour b in GameObject.All<MonoBehaviour>())
             {
                 foreach ((IEnumerator routine, int frame) in b.routines.ToList())
                 {
@@ -57,7 +57,7 @@ namespace UnityEngine
         // Each pair of colliders that overlaps now and did not last frame gets a trigger or collision message on both sides.
         static void Touch()
         {
-            List<Collider2D> all = Parts<Collider2D>();
+            List<Collider2D> all = GameObject.All<Collider2D>();
             HashSet<(Collider2D, Collider2D)> now = all.SelectMany((a, i) => all.Skip(i + 1).Where(a.Overlaps).Select(b => (a, b))).ToHashSet();
             foreach ((Collider2D a, Collider2D b) in now.Except(touching).ToList())
             {
@@ -83,14 +83,10 @@ namespace UnityEngine
             }
         }
 
-        static List<T> Parts<T>() where T : Component => GameObject.scene.Select(g => g.GetComponent<T>()).Where(c => c != null).ToList();
-
-        static List<MonoBehaviour> Behaviours() => GameObject.scene.SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
-
         // Sends the message to the behaviours at that stage (0 new, 1 awoken, 2 started), moving them on.
         static void Each(string message, int stage, int next)
         {
-            foreach (MonoBehaviour behaviour in Behaviours().Where(b => b.stage == stage))
+            foreach (MonoBehaviour behaviour in GameObject.All<MonoBehaviour>().Where(b => b.stage == stage))
             {
                 if (behaviour.gameObject)
                 {

@@ -61,7 +61,7 @@ namespace UnityEngine
 
         public static void DontDestroyOnLoad(GameObject target) => target.kept = true;
 
-        public static T FindObjectOfType<T>() => GameObject.scene.SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+        public static T FindObjectOfType<T>() => GameObject.All<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
@@ -100,6 +100,9 @@ namespace UnityEngine
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 
         public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name);
+
+        // The components of type T on the scene's objects, in scene order.
+        internal static List<T> All<T>() => scene.SelectMany(g => g.components).OfType<T>().ToList();
 
         // Calls the method of that name, private or public, on every behaviour of this object.
         public void SendMessage(string methodName, object value = null)
