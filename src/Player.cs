@@ -50,7 +50,7 @@ public class Player : MonoBehaviour
     {
 
         // Rotation is reset every frame so physics collisions never tip the sprite over.
-        transform.rotation = Quaternion.Euler(0f, 0f, 0f);
+        transform.rotation = Quaternion.identity;
 
         //Flips dog sprite when moving left
         if (dogSpriteRenderer != null)

@@ -23,7 +23,7 @@ public class SpawnDrop : MonoBehaviour
     void spawnDropPlease()
     {
 
-        Instantiate(drop, new Vector3(posX, posY, posZ), Quaternion.Euler(0, 0, 0));
+        Instantiate(drop, new Vector3(posX, posY, posZ), Quaternion.identity);
 
     }
 

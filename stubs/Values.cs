@@ -30,7 +30,7 @@ namespace UnityEngine
     // Rotations are kept but never applied.
     public struct Quaternion
     {
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion();
+        public static Quaternion identity => new Quaternion();
     }
 
     public static class Mathf
